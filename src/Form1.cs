@@ -21,11 +21,11 @@ namespace MPEG2DVD_Converter
         int Disksize = 4589843;                     //4536 MByte auf DVD+RW
 
         /// <summary>
-        /// Must end with a backslash, because file and folder names such as tobeconverted.mpg and
-        /// temp are appended directly.
+        /// Must end with a path separator, because file and folder names such as tobeconverted.mpg
+        /// and temp are appended directly.
         /// </summary>
-        string exportpath = @"D:\convert\";
-        string MediaBasePath = @"M:\";
+        string exportpath = Properties.Settings.Default.ExportPath;
+        string MediaBasePath = Properties.Settings.Default.MediaBasePath;
 
         public Form1()
         {
@@ -63,14 +63,14 @@ namespace MPEG2DVD_Converter
             DebugBox.AppendText(Convert.ToString(p4) + Environment.NewLine);
             DebugBox.AppendText(Convert.ToString(p5) + Environment.NewLine);
             DebugBox.AppendText(Convert.ToString(p4 + 7) + Environment.NewLine);
-            DebugBox.AppendText(Convert.ToString(p5 - p4 - 9) + Environment.NewLine);
+            DebugBox.AppendText(Convert.ToString(p5 - p4 - 7 - Environment.NewLine.Length) + Environment.NewLine);
             DebugBox.AppendText(Convert.ToString(p3 + 7) + Environment.NewLine);
-            DebugBox.AppendText(Convert.ToString(p4-2-p3+7) + Environment.NewLine);
+            DebugBox.AppendText(Convert.ToString(p4-2-(p3+7)) + Environment.NewLine);
             try
             {
-                String audiopart = ffmpegaerror.Substring(p4 + 7, p5 - p4 - 9);
-                VideoInfoTextBox.Text = ffmpegaerror.Substring(p3 + 7, p4 - 2 - p3 + 7);
-                AudioInfoTextbox.Text = ffmpegaerror.Substring(p4 + 7, p5 - p4 - 9);
+                String audiopart = ffmpegaerror.Substring(p4 + 7, p5 - p4 - 7 - Environment.NewLine.Length);
+                VideoInfoTextBox.Text = ffmpegaerror.Substring(p3 + 7, p4 - 2 - (p3 + 7));
+                AudioInfoTextbox.Text = audiopart;
                 MPEG2Name.Text = Dateiname;
 
                 String ffmpegduration = ffmpegaerror.Substring(p1 + 10, 10);
@@ -96,9 +96,9 @@ namespace MPEG2DVD_Converter
                 // the duration in kbit/s. Example: 7200 s at 192 kbit/s gives (4589843 - 172800) *
                 // 8 / 7200 = 4907. A zero duration throws here and ends up in the catch.
                 vbitrate = (Disksize - laenge * abitrate / 8 ) * 8 / laenge;
-                if (vbitrate > 9570)
+                if (vbitrate > 9000)
                 {
-                    vbitrate = 9570;        //laut DVD-Spezifikation
+                    vbitrate = 9000;        //maxrate von ffmpegs DVD-Ziel
                 }
                 DurationTextBox.AppendText(Convert.ToString(laenge_sec));
                 DurationTextBox.AppendText(" Sekunden");
@@ -179,7 +179,7 @@ namespace MPEG2DVD_Converter
             string procargs = "";
             // Uses GlobalerName and vbitrate as last set by GetFilenameButton_Click. -y overwrites
             // the previous run's tobeconverted.mpg.
-            procargs = "-i \"" + GlobalerName + "\" -target dvd -y -b " + Convert.ToString(vbitrate) + "k " + exportpath + "tobeconverted.mpg";
+            procargs = "-i \"" + GlobalerName + "\" -target pal-dvd -y -b " + Convert.ToString(vbitrate) + "k " + exportpath + "tobeconverted.mpg";
             DebugBox.Text = procargs;
             string inputfile = exportpath + "tobeconverted.mpg";
             StartProcess("ffmpeg", procargs);
@@ -187,7 +187,7 @@ namespace MPEG2DVD_Converter
             try
             {
                 // Adds the converted file as a title to the DVD folder in temp.
-                StartProcess("dvdauthor", "-v 4:3,720xfull -t -f " + exportpath + "tobeconverted.mpg  -o " + exportpath + "temp");
+                StartProcess("dvdauthor", "-t -v 4:3 -f " + exportpath + "tobeconverted.mpg  -o " + exportpath + "temp");
             }
             catch (NullReferenceException ne1)
             {
@@ -256,6 +256,7 @@ namespace MPEG2DVD_Converter
                 int anz3 = po5 - po4 - 8;
                 int anz4 = po6 - po5 - 13;
                 int anz5 = po8 - po7 - 12;
+                int anz7 = po9 - po8 - 13;
                 // Skips the six-character tag and drops the last two characters of the file.
                 int anz6 = dbestring.Length - po10 - 8;
 
@@ -285,11 +286,16 @@ namespace MPEG2DVD_Converter
                     RecDate.Text = dbestring.Substring(po7 + 12, anz5);
                 }
 
+                if (anz7 > 0)
+                {
+                    RecLocation.Text = dbestring.Substring(po8 + 13, anz7);
+                }
+
                 if (anz6 > 0)
                 {
                     MPEG2Name.Text = dbestring.Substring(po10 + 6, anz6);
-                    DirectoryInfo di = new DirectoryInfo(@"M:\");
-                    string[] directories = Directory.GetDirectories(@"M:\");
+                    DirectoryInfo di = new DirectoryInfo(MediaBasePath);
+                    string[] directories = Directory.GetDirectories(MediaBasePath);
                     FileInfo[] files = di.GetFiles("*.mpg");
                     int anzfiles = files.Length;
                     foreach (FileInfo file in files)

@@ -12,5 +12,23 @@ namespace MPEG2DVD_Converter.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("D:\\convert\\")]
+        public string ExportPath {
+            get {
+                return ((string)(this["ExportPath"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("M:\\")]
+        public string MediaBasePath {
+            get {
+                return ((string)(this["MediaBasePath"]));
+            }
+        }
     }
 }
