@@ -48,12 +48,12 @@ namespace MPEG2DVD_Converter.Tests
             var timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
-                foreach (Form dialog in Application.OpenForms.Cast<Form>().ToArray())
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f != form).ToArray())
                 {
                     var controls = All(dialog).ToList();
                     var name = controls.OfType<ComboBox>().FirstOrDefault(c => c.Text == "");
                     var open = controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Open");
-                    if (dialog == form || name == null || open == null) continue;
+                    if (name == null || open == null) continue;
                     timer.Stop();
                     name.Text = path;
                     open.PerformClick();
