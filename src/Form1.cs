@@ -44,8 +44,8 @@ namespace MPEG2DVD_Converter
             ProcStartInfo.RedirectStandardError = true;
             ProcStartInfo.CreateNoWindow = true;
             System.Diagnostics.Process ffmpegproc = System.Diagnostics.Process.Start(ProcStartInfo);
-            ffmpegproc.WaitForExit();
             String ffmpegaerror = ffmpegproc.StandardError.ReadToEnd();
+            ffmpegproc.WaitForExit();
 
             ffmpegproc.Close();
             DebugBox.AppendText(ffmpegaerror);
@@ -105,8 +105,10 @@ namespace MPEG2DVD_Converter
             }
             catch (Exception e1)
             {
-                // Any parse failure only logs the stack trace. Fields not yet assigned keep their
-                // previous values.
+                // Any parse failure logs the stack trace. Fields not yet assigned keep their
+                // previous values, but vbitrate is reset, so that ConvertButton_Click refuses to
+                // convert with the bitrate of an earlier file.
+                vbitrate = 0;
                 using (StreamWriter outfile = new StreamWriter(exportpath + @"\log.txt", true))
                 {
                     outfile.WriteLine(e1.StackTrace);
@@ -150,7 +152,9 @@ namespace MPEG2DVD_Converter
         {
             try
             {
-                DebugBox.AppendText(e.Data);
+                // Runs on a worker thread while the UI thread waits in StartProcess, so the text
+                // is queued to the UI thread.
+                DebugBox.BeginInvoke(new Action<string>(DebugBox.AppendText), e.Data ?? "");
             
             }
             catch (NullReferenceException ne1)
@@ -170,6 +174,11 @@ namespace MPEG2DVD_Converter
 
         private void ConvertButton_Click(object sender, EventArgs e)
         {
+            if (vbitrate == 0)
+            {
+                DebugBox.AppendText("Keine Videobitrate: bitte eine lesbare MPEG2-Datei auswählen." + Environment.NewLine);
+                return;
+            }
             // Opened with append false, so the log is cleared at every conversion start.
             using (StreamWriter outfile = new StreamWriter(exportpath + @"\log.txt", false))
             {

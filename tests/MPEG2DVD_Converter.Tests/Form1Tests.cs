@@ -28,6 +28,9 @@ namespace MPEG2DVD_Converter.Tests
             media = Directory.CreateDirectory(Path.Combine(root, "media")).FullName + "/";
             Set("exportpath", export);
             Set("MediaBasePath", media);
+            // As under a debugger in .NET: a control touched from another thread throws.
+            Control.CheckForIllegalCrossThreadCalls = true;
+            form.Show();
         }
 
         public void Dispose()
@@ -155,7 +158,20 @@ namespace MPEG2DVD_Converter.Tests
         }
 
         [Fact]
-        public void UnreadableRecordingLogsStackTraceAndKeepsBitrate()
+        public void RecordingWithLongDescriptionIsRead()
+        {
+            string description = string.Join("\n", Enumerable.Repeat(new string('x', 100), 800));
+            string path = Clip("beschreibung.mpg", 1, "-metadata comment=\"" + description + "\" -f matroska");
+            // Without reading ffmpeg's output while it runs, ffmpeg would block forever.
+            using (new System.Threading.Timer(_ => Array.ForEach(Process.GetProcessesByName("ffmpeg"), p => p.Kill()), null, 20000, -1))
+                Pick("GetFilenameButton_Click", path);
+
+            Assert.Equal(1, Get("laenge"));
+            Assert.Equal(9000, Get("vbitrate"));
+        }
+
+        [Fact]
+        public void UnreadableRecordingLogsStackTraceAndBlocksConversion()
         {
             string path = media + "kaputt.mpg";
             File.WriteAllText(path, "keine Aufnahme");
@@ -163,8 +179,11 @@ namespace MPEG2DVD_Converter.Tests
 
             Pick("GetFilenameButton_Click", path);
 
-            Assert.Equal(1234, Get("vbitrate"));
+            Assert.Equal(0, Get("vbitrate"));
             Assert.Contains("GetStreamInfo", File.ReadAllText(export + "log.txt"));
+            Click("ConvertButton_Click");
+            Assert.False(File.Exists(export + "tobeconverted.mpg"));
+            Assert.Contains("Keine Videobitrate", Text("DebugBox"));
         }
 
         [Fact]
@@ -180,6 +199,8 @@ namespace MPEG2DVD_Converter.Tests
             Click("ConvertButton_Click");
             Assert.True(File.Exists(export + "temp/VIDEO_TS/VTS_02_1.VOB"));
             Assert.StartsWith("Umwandlung gestartet", File.ReadAllText(export + "log.txt"));
+            Application.DoEvents();
+            Assert.Contains("DVDAuthor::dvdauthor", Text("DebugBox"));
         }
     }
 }
