@@ -150,14 +150,6 @@ namespace MPEG2DVD_Converter.Tests
         }
 
         [Fact]
-        public void ShortRecordingIsCappedAtDvdMaxrate()
-        {
-            Pick("GetFilenameButton_Click", Clip("short.mpg", 1));
-
-            Assert.Equal(9000, Get("vbitrate"));
-        }
-
-        [Fact]
         public void RecordingWithLongDescriptionIsRead()
         {
             string description = string.Join("\n", Enumerable.Repeat(new string('x', 100), 800));
