@@ -190,7 +190,6 @@ namespace MPEG2DVD_Converter
             // the previous run's tobeconverted.mpg.
             procargs = "-i \"" + GlobalerName + "\" -target pal-dvd -y -b " + Convert.ToString(vbitrate) + "k " + exportpath + "tobeconverted.mpg";
             DebugBox.Text = procargs;
-            string inputfile = exportpath + "tobeconverted.mpg";
             StartProcess("ffmpeg", procargs);
 
             try
@@ -304,9 +303,7 @@ namespace MPEG2DVD_Converter
                 {
                     MPEG2Name.Text = dbestring.Substring(po10 + 6, anz6);
                     DirectoryInfo di = new DirectoryInfo(MediaBasePath);
-                    string[] directories = Directory.GetDirectories(MediaBasePath);
                     FileInfo[] files = di.GetFiles("*.mpg");
-                    int anzfiles = files.Length;
                     foreach (FileInfo file in files)
                     {
                         DebugBox.AppendText(file.Name + Environment.NewLine);
